@@ -1,7 +1,6 @@
 using Ac.Mui;
 using System;
 using System.Globalization;
-using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
 

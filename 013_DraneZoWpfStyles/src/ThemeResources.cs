@@ -1,0 +1,30 @@
+namespace DraneZo.Wpf.Styles
+{
+    /// <summary>
+    /// One set of theme resources.
+    /// </summary>
+    internal interface IThemeResources
+    {
+    }
+
+    internal enum ThemeType
+    {
+        Light,
+        Dark
+    }
+
+    /// <summary>
+    /// Resources shared by every theme.
+    /// </summary>
+    internal class CommonTheme : IThemeResources
+    {
+    }
+
+    internal class LightTheme : IThemeResources
+    {
+    }
+
+    internal class DarkTheme : IThemeResources
+    {
+    }
+}

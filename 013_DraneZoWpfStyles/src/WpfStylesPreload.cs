@@ -1,0 +1,10 @@
+namespace DraneZo.Wpf.Styles
+{
+    /// <summary>
+    /// Constructed by the preloader so that this library and its compiled XAML are loaded before
+    /// the first window.
+    /// </summary>
+    public class WpfStylesPreload
+    {
+    }
+}
