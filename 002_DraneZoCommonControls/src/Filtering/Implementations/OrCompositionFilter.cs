@@ -1,0 +1,16 @@
+using DraneZo.Common.Filtering.Interfaces;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace DraneZo.Common.Filtering.Implementations
+{
+	/// <summary>
+	/// Keeps an element that any of its filters keeps.
+	/// </summary>
+	public class OrCompositionFilter<TElement> : ICompositionFilter<TElement>
+	{
+		public List<IFilter<TElement>> Filters { get; } = new List<IFilter<TElement>>();
+
+		public bool IsMatch(TElement element) => Filters.Any(f => f.IsMatch(element));
+	}
+}

@@ -1,0 +1,8 @@
+namespace DraneZo.Common.Filtering.Model
+{
+	public enum BooleanOperation
+	{
+		And,
+		Or
+	}
+}
