@@ -1,0 +1,14 @@
+// Stand-in for the Revit API (Autodesk.Revit.DB.Category), which only Revit itself provides: the
+// category of an element, by the built-in category it stands for.
+namespace Autodesk.Revit.DB
+{
+    public class Category
+    {
+        internal Category(BuiltInCategory builtInCategory)
+        {
+            BuiltInCategory = builtInCategory;
+        }
+
+        public BuiltInCategory BuiltInCategory { get; }
+    }
+}
