@@ -1,25 +1,15 @@
 using DraneZo.CommonControls;
 using DraneZo.TreeListViewControl;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Electrical;
 using System.IO.Pipes;
 using System.Resources;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using b = DraneZo.Common.Base;
-using sd = DraneZo.Common.WPF.StandardDrawer;
-using av = DraneZo.Visible;
 
-using mui = DraneZo.Languages.MUI;
 
-using g =DraneZo.Revit.Extentions.Common.GlobalVariables;
-using Spire.Pdf.Exporting.XPS.Schema;
 using Autodesk.Revit.DB.Mechanical;
-using DraneZo.Revit.Extentions.Data_Visualizer.Views;
 using DraneZo.Revit.Extentions.Common.Controls;
-using DraneZo.Common.WPF.Designer;
-using DraneZo.Revit.Extentions.Data_Visualizer;
 
 namespace DraneZo.Revit.Extentions.Common.Controls {
 	/// <summary>
