@@ -1,5 +1,5 @@
 // Stand-in for the Revit API (Autodesk.Revit.DB.Category), which only Revit itself provides: the
-// category of an element, by the built-in category it stands for.
+// category of an element, by the built-in category it stands for, and a document's categories.
 namespace Autodesk.Revit.DB
 {
     public class Category
@@ -10,5 +10,15 @@ namespace Autodesk.Revit.DB
         }
 
         public BuiltInCategory BuiltInCategory { get; }
+    }
+
+    public class Settings
+    {
+        public Categories Categories { get; } = new Categories();
+    }
+
+    public class Categories
+    {
+        public Category get_Item(BuiltInCategory categoryId) => new Category(categoryId);
     }
 }

@@ -11,6 +11,9 @@ namespace Autodesk.Revit.DB
             _value = id;
         }
 
+        /// <summary>The id of no element.</summary>
+        public static ElementId InvalidElementId { get; } = new ElementId(-1);
+
         public override bool Equals(object obj) => obj is ElementId other && other._value == _value;
 
         public override int GetHashCode() => _value.GetHashCode();

@@ -5,6 +5,9 @@ namespace Autodesk.Revit.DB
     public enum StorageType
     {
         None,
-        Integer
+        Integer,
+        Double,
+        String,
+        ElementId
     }
 }

@@ -11,6 +11,8 @@ namespace DraneZo.Tests.Elements
         {
             Plane plane = Plane.CreateByNormalAndOrigin(XYZ.BasisZ, XYZ.Zero);
             Document doc = new Document(), other = new Document();
+            new Transaction(doc, "Sketch").Start();
+            new Transaction(other, "Sketch").Start();
             SketchPlane first = SketchPlane.Create(doc, plane), second = SketchPlane.Create(doc, plane);
             SketchPlane elsewhere = SketchPlane.Create(other, plane);
             var provider = new ElementsProviderOfType(typeof(SketchPlane));

@@ -10,6 +10,7 @@ namespace DraneZo.Tests.Elements
         public void DeleteRemovesOnlyTheFirstPairOfTheInsertedElement()
         {
             Document doc = new Document();
+            new Transaction(doc, "Sketch").Start();
             Plane plane = Plane.CreateByNormalAndOrigin(XYZ.BasisZ, XYZ.Zero);
             SketchPlane host = SketchPlane.Create(doc, plane), other = SketchPlane.Create(doc, plane);
             SketchPlane inserted = SketchPlane.Create(doc, plane), kept = SketchPlane.Create(doc, plane);
