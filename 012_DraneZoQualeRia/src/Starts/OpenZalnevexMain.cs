@@ -7,10 +7,8 @@ using DraneZo.QualeRia.Service.ApplicationService;
 using DraneZo.QualeRia.Service.DataService;
 using DraneZo.QualeRia.Service.DialogService;
 using DraneZo.QualeRia.Service.ParameterService;
-using DraneZo.QualeRia.Service.ReferenceMarksService;
 using DraneZo.QualeRia.UI.ViewModel;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Fabrication;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 

@@ -1,6 +1,4 @@
-using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB;
-using Ac.Products.Enums;
 using DraneZo.QualeRia.Model;
 using System.Collections.Generic;
 
