@@ -353,7 +353,7 @@ namespace DraneZo.QualeRia.Service.MapperService
 
             ParameterUtilsAc.SetParameterValue(pipeConnection.Connector, BuiltInParameter.RBS_CONNECTOR_DESCRIPTION, pipeConnection.PipeName);
             ParameterUtilsAc.SetParameterValue(pipeConnection.Connector, PipeConnectorLossMethodParameter, 4);
-            ParameterUtilsAc.SetParameterValue(pipeConnection.Connector, PipeConnectorFlowDirectionParameter, (double)pipeConnection.GetFlowDirecton());
+            ParameterUtilsAc.SetParameterValue(pipeConnection.Connector, PipeConnectorFlowDirectionParameter, (int)pipeConnection.GetFlowDirecton());
 
 
             foreach (var parameter in parameterNames)
