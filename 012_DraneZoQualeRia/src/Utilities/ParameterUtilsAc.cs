@@ -91,7 +91,7 @@ namespace DraneZo.QualeRia.Utilities
         /// <summary>
         /// GetParameter_InstanceOrType
         /// </summary>
-        public static Parameter GetParameter_InstanceOrType(Element element, string parameterName)
+        public static Parameter GetParameter_InstanceOrType(this Element element, string parameterName)
         {
             // Convenience overload that discards which level matched.
             bool isType = false;

@@ -15,6 +15,7 @@ namespace DraneZo.Tests.QualeRia
     /// An AHU file read into units, and a unit built into a family. The build writes the shared
     /// parameter file under the user's documents; a folder it made there is removed afterwards.
     /// </summary>
+    [Collection("AHU")]
     public class AhuFamilyTests : IDisposable
     {
         private const double Mm = 1 / 304.8, CubicMetresPerHour = 35.3146667 / 3600, LitresPerSecond = 0.0353146667, Pascal = 0.3048;

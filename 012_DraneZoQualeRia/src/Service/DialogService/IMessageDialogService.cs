@@ -8,5 +8,5 @@ namespace DraneZo.QualeRia.Service.DialogService;
 /// </summary>
 public interface IMessageDialogService
 {
-    void Show(string message, string caption, MessageBoxButtons buttons);
+    void Show(string message, string caption, MessageBoxButtons buttons = MessageBoxButtons.OK);
 }
