@@ -39,7 +39,7 @@ internal class InsertAhuFromFileMain
         if (ahus == null || ahus.Count == 0)
         {
             Progress.Hide(true);
-            messageDialogService.Show(Localization.GetString("messageFailedLoadingAhuFamily"), Localization.GetString("titleFailedLoadingAhuFamily"));
+            messageDialogService.Show(string.Format(Localization.GetString("messageFailedLoadingAhuFamily"), Environment.NewLine), Localization.GetString("titleFailedLoadingAhuFamily"));
             return Result.Failed;
         }
 

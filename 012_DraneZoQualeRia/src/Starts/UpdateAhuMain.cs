@@ -29,7 +29,7 @@ internal class UpdateAhuMain
         var doc = uiApp.ActiveUIDocument.Document;
         if (doc.IsFamilyDocument)
         {
-            msgDialogService.Show(Localization.GetString("messageUpdateNotAllowed"), Localization.GetString("titleNotAllowed"));
+            msgDialogService.Show(string.Format(Localization.GetString("messageUpdateNotAllowed"), Environment.NewLine), Localization.GetString("titleNotAllowed"));
             return Result.Cancelled;
         }
         if (!appService.IsZalnevexInstalled)
