@@ -10,8 +10,8 @@ namespace Arkance.Licence.Common.Licence
     /// </summary>
     public enum LicenceState
     {
-        Good,
         NotActivated,
+        Good,
         Expired
     }
 
