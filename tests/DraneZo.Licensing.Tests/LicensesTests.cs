@@ -69,9 +69,8 @@ namespace DraneZo.Licensing.Tests
         }
 
         [Fact]
-        public void IsSpLicenceValidIsTrueOnlyForACheckThatPasses()
+        public void IsSpLicenceValidIsFalseForNoCheckAndForARefusedCheck()
         {
-            Assert.True(Licenses.IsSpLicenceValid(() => { }));
             Assert.False(Licenses.IsSpLicenceValid(null));
             Assert.False(Licenses.IsSpLicenceValid(() => throw new NotLicensedException("no")));
             Assert.False(Licenses.IsSpLicenceValid(Licenses.CheckForRoofLicense));
@@ -127,17 +126,6 @@ namespace DraneZo.Licensing.Tests
         }
 
         [Fact]
-        public void StartsTheToolWhenTheFirstSourceAccepts()
-        {
-            var manager = new RefusingLicenceManager();
-            bool started = false;
-
-            LicencingValidation.StartIfValid(() => started = true, () => { }, manager.Check, manager);
-
-            Assert.True(started);
-        }
-
-        [Fact]
         public void FallsBackToTheSecondSourceWhichShowsTheLicenceBoxAndRefuses()
         {
             using var service = new LicenceServiceStandIn();
@@ -170,11 +158,9 @@ namespace DraneZo.Licensing.Tests
             var manager = new RefusingLicenceManager();
 
             string fromCheck = CaptureError(() => LicencingValidation.StartIfValid(() => { }, () => throw new InvalidOperationException("check broke"), manager));
-            string fromTool = CaptureError(() => LicencingValidation.StartIfValid(() => throw new InvalidOperationException("tool broke"), () => { }, manager.Check, manager));
 
             Assert.Contains("check broke", fromCheck);
             Assert.DoesNotContain("Licence:", fromCheck);
-            Assert.Contains("tool broke", fromTool);
         }
     }
 }

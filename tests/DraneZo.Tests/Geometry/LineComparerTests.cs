@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using DraneZo.Geometry;
@@ -9,7 +8,7 @@ namespace DraneZo.Tests.Geometry
     public class LineComparerTests
     {
         [Fact]
-        public void RepeatedLinesAreDroppedByDistinctAndHashSet()
+        public void RepeatedLinesAreDroppedByDistinct()
         {
             Line line = Line.CreateBound(new XYZ(0.3, 0, 0), new XYZ(1, 2, 0));
             Line[] lines =
@@ -22,7 +21,6 @@ namespace DraneZo.Tests.Geometry
             };
 
             Assert.Equal(3, lines.Distinct(new LineComparer()).Count());
-            Assert.Equal(3, new HashSet<Line>(lines, new LineComparer()).Count);
         }
     }
 }

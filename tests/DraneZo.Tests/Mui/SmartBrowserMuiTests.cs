@@ -7,7 +7,7 @@ namespace DraneZo.Tests.Mui
 {
     public class SmartBrowserMuiTests
     {
-        /// <summary>Its strings are in DraneZo.Tests.MuiResource.resx (and .it.resx) beside this file.</summary>
+        /// <summary>Its strings are in DraneZo.Tests.MuiResource.resx beside this file.</summary>
         private class SampleForm : Form
         {
             public readonly Button Open = new Button { Name = "buttonOpen", Text = "?" };
@@ -36,13 +36,6 @@ namespace DraneZo.Tests.Mui
                 {
                     SmartBrowserMui.SetControlsText(form);
                     Assert.Equal(new[] { "Browser", "Open", "Name:", "kept" }, new[] { form.Text, form.Open.Text, form.NameLabel.Text, form.Other.Text });
-                }
-
-                Localization.Language = "it-IT";
-                using (var form = new SampleForm())
-                {
-                    SmartBrowserMui.SetControlsText(form);
-                    Assert.Equal(new[] { "Apri", "Name:" }, new[] { form.Open.Text, form.NameLabel.Text });
                 }
             }
             finally

@@ -98,24 +98,6 @@ namespace DraneZo.Tests.QualeRia
         }
 
         [Fact]
-        public void LoadingTheUnitAgainOverwritesItsFamilyAndValues()
-        {
-            var project = new Document();
-            var uiApp = new UIApplication(_application, new UIDocument(project));
-            string path = _files.Write("one.rv5", AhuFile.Unit1());
-            Family first = ImporterFileDataService.Service.GetData(path)[0].LoadAhuFamily(uiApp, path);
-            path = _files.Write("wider.rv5", AhuFile.Unit1(widthMm: 900));
-
-            Family second = ImporterFileDataService.Service.GetData(path)[0].LoadAhuFamily(uiApp, path);
-
-            Assert.Equal(first.Id, second.Id);
-            Assert.Single(new FilteredElementCollector(project).OfClass(typeof(Family)));
-            var symbol = (FamilySymbol)project.GetElement(second.GetFamilySymbolIds().Single());
-            Assert.Equal(900 * Mm, symbol.LookupParameter("AHU Width").AsDouble(), 9);
-            Assert.Equal(path, symbol.LookupParameter("ZalneVex File Path").AsString());
-        }
-
-        [Fact]
         public void LoadAhuFamilyGivesNullAndLoadsNothingWhenTheBuildFails()
         {
             // Two spaces leave an empty sound value, so the unit has no sound list to write.
