@@ -444,9 +444,8 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
                     }
 
                     orderedCurves.Add(curveToAdd);
-                    // nextPoint is taken from firstCurve's original geometry: the end that is not
-                    // leftLP. This is the same end where the reoriented curveToAdd finishes.
-                    XYZ nextPoint = CurveUtils.GetCurvePoints(firstCurve, false, false).Find(x => !x.IsTwoPointsEqualByDoubleComparison(leftLP, curvesTolerance));
+                    // The walk goes on from the end where the reoriented curveToAdd finishes.
+                    XYZ nextPoint = curveToAdd.GetEndPoint(1);
                     for (int i = 0; i < curves.Count; i++)
                     {
                         // Each pass searches only curves not yet ordered, so the loop ends once
@@ -491,13 +490,13 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
                 XYZ directionFactor = XYZ.Zero;
                 for (int i = 1; i < curves.Count; i++)
                 {
-                    // The normalized cross products of consecutive curve directions are summed,
-                    // including the wrap from the last curve back to the first. The sum's sign
-                    // along viewDirection gives the turning sense.
-                    directionFactor += curves[i].GetVectorOfCurve().CrossProduct(curves[i - 1].GetVectorOfCurve()).Normalize();
+                    // The normalized cross products of consecutive curve directions, each weighted
+                    // by its turning angle, are summed, including the wrap from the last curve
+                    // back to the first. The sum's sign along viewDirection gives the turning sense.
+                    directionFactor += curves[i].GetVectorOfCurve().CrossProduct(curves[i - 1].GetVectorOfCurve()).Normalize() * curves[i].GetVectorOfCurve().AngleTo(curves[i - 1].GetVectorOfCurve());
                 }
 
-                directionFactor += curves[0].GetVectorOfCurve().CrossProduct(curves[curves.Count - 1].GetVectorOfCurve()).Normalize();
+                directionFactor += curves[0].GetVectorOfCurve().CrossProduct(curves[curves.Count - 1].GetVectorOfCurve()).Normalize() * curves[0].GetVectorOfCurve().AngleTo(curves[curves.Count - 1].GetVectorOfCurve());
 
                 // A sum perpendicular to the view, such as a loop seen edge-on, gives no verdict.
                 // It reports (false, false) like an open loop, so Item1 alone tells whether Item2

@@ -139,6 +139,10 @@ namespace DraneZo.Tests.Geometry
             Assert.Equal(Tuple.Create(true, false), CurvesAnalyzer.IsLoopClockwise(clockwise, -Z));
             Assert.Equal(Tuple.Create(false, false), CurvesAnalyzer.IsLoopClockwise(clockwise.Take(3).ToList(), Z));
 
+            // Clockwise too, with three convex corners and four reflex ones along its arched bottom.
+            List<Curve> arch = new() { L(0, 0, 5, 10), L(5, 10, 10, 0), L(10, 0, 8, 3), L(8, 3, 6, 4), L(6, 4, 4, 4), L(4, 4, 2, 3), L(2, 3, 0, 0) };
+            Assert.Equal(Tuple.Create(true, true), CurvesAnalyzer.IsLoopClockwise(arch, Z));
+
             // The same loop standing in the XZ plane, seen from above: edge-on.
             List<Curve> upright = clockwise.Select(c => (Curve)Line.CreateBound(
                 P(c.GetEndPoint(0).X, 0, c.GetEndPoint(0).Y), P(c.GetEndPoint(1).X, 0, c.GetEndPoint(1).Y))).ToList();
