@@ -12,6 +12,7 @@ using DraneZo.QualeRia.Service.ApplicationService;
 using DraneZo.QualeRia.Service.ApplicationService.Zalnevex;
 using DraneZo.QualeRia.Service.DataService;
 using DraneZo.QualeRia.Starts;
+using DraneZo.QualeRia.UI.Converter;
 using DraneZo.QualeRia.UI.ViewModel;
 using Microsoft.Win32;
 using Xunit;
@@ -75,6 +76,14 @@ namespace DraneZo.Tests.QualeRia
             Assert.Equal(new[] { false, false, false, true }, canOpen);
             Assert.True(closed);
             Assert.Equal(new object[] { "-rvcmd=\"new\"", "-rvvmclientname=\"anna\"", "-rvvmfilename=\"Office B\"", "-rvahutype=\"OPK\"" }, importer.Parameters);
+        }
+
+        [Fact]
+        public void TheUnitTypeListOfANullableEnumHoldsTheEnumsMembers()
+        {
+            var members = (MultilangEnumerationExtension.EnumerationMember[])new MultilangEnumerationExtension(typeof(rvAhuType?)).ProvideValue(null);
+
+            Assert.Equal(Enum.GetValues(typeof(rvAhuType)).Cast<object>(), members.Select(m => m.Value));
         }
 
         [Fact]

@@ -44,13 +44,12 @@ namespace DraneZo.QualeRia.Service.ApplicationService
         private string GetImporterExePath()
         {
             string exePath = null;
-            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(_importerRootName)
-                .OpenSubKey("shell").OpenSubKey("open").OpenSubKey("command"))
+            using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(_importerRootName + @"\shell\open\command"))
             {
                 // Takes the first double-quoted part of the open command, so "X:\app\tool.exe"
                 // "%1" yields X:\app\tool.exe. An unquoted command gives no match.
                 Regex r = new Regex("\"(.*?)\"");
-                if (key.GetValue("") != null)
+                if (key?.GetValue("") != null)
                 {
                     string importerCommand = key.GetValue("").ToString();
                     exePath = r.Match(importerCommand).Value.Trim('"');

@@ -37,9 +37,9 @@ namespace DraneZo.QualeRia.Service.DataService
         private ElementId LinkDxfFile(string filePath, ImportUnit unit, Document doc)
         {
             var dwgoptions = new DWGImportOptions();
-            // Drawings are always imported in millimetres with their original colours, into the
+            // Drawings are imported in the given unit with their original colours, into the
             // first 3D view the collector returns.
-            dwgoptions.Unit = ImportUnit.Millimeter;
+            dwgoptions.Unit = unit;
             dwgoptions.ColorMode = ImportColorMode.Preserved;
             
              ElementId result = null;

@@ -94,8 +94,8 @@ namespace DraneZo.QualeRia.UI.Converter
         public override object ProvideValue(IServiceProvider serviceProvider)
         {
             // Order follows GetEnumValues, which sorts by underlying value, not by declaration
-            // order.
-            return (from object enumValue in EnumType.GetEnumValues() //http://social.msdn.microsoft.com/Forums/en/wpf/thread/867de520-9236-4a1c-8e82-a0c729aa6e6c
+            // order. A nullable enum lists the members of its underlying enum.
+            return (from object enumValue in (Nullable.GetUnderlyingType(EnumType) ?? EnumType).GetEnumValues() //http://social.msdn.microsoft.com/Forums/en/wpf/thread/867de520-9236-4a1c-8e82-a0c729aa6e6c
                     select new EnumerationMember
                     {
                         Description = GetMultilanguageString(enumValue),
