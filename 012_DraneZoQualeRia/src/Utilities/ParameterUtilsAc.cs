@@ -231,14 +231,20 @@ namespace DraneZo.QualeRia.Utilities
         /// </summary>
         public static bool SetParameterValue(FamilyManager familyManager, string parameterName, object value)
         {
-            // Only double, int and string are handled. An int is widened, so 3 becomes 3.0, and
-            // any other type returns false without touching the parameter.
+            // Only double, int and string are handled. An int is set as it is on an integer
+            // parameter (such as Yes/No) and widened on any other, so 3 becomes 3.0; any other
+            // type returns false without touching the parameter.
             if (value is double)
             {
                 return ParameterUtilsAc.SetParameterValue(familyManager, parameterName, (double)value);
             }
             else if (value is int)
             {
+                FamilyParameter parameter = GetParameter(familyManager, parameterName);
+                if (parameter != null && parameter.StorageType == StorageType.Integer)
+                {
+                    return ParameterUtilsAc.Set(familyManager, parameter, (int)value);
+                }
                 return ParameterUtilsAc.SetParameterValue(familyManager, parameterName, (double)((int)value));
             }
             else if (value is string)
@@ -354,6 +360,23 @@ namespace DraneZo.QualeRia.Utilities
             {
                 // Same rules as above; lengths are in internal units (feet), so 1 m is about
                 // 3.2808.
+                familyManager.Set(parameter, value);
+            }
+            catch
+            {
+                success = false;
+            }
+            return success;
+        }
+
+        /// <summary>
+        /// Set
+        /// </summary>
+        public static bool Set(Autodesk.Revit.DB.FamilyManager familyManager, Autodesk.Revit.DB.FamilyParameter parameter, int value)
+        {
+            bool success = true;
+            try
+            {
                 familyManager.Set(parameter, value);
             }
             catch

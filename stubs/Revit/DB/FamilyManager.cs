@@ -15,7 +15,7 @@ namespace Autodesk.Revit.DB
         }
 
         public Definition Definition { get; }
-        internal StorageType StorageType => SpecTypeId.GetStorageType(Definition.Spec);
+        public StorageType StorageType => SpecTypeId.GetStorageType(Definition.Spec);
 
         /// <summary>The value of the family's type; null until one is set.</summary>
         internal object Value { get; set; }
@@ -57,6 +57,8 @@ namespace Autodesk.Revit.DB
         public void Set(FamilyParameter familyParameter, string value) => Set(familyParameter, StorageType.String, value);
 
         public void Set(FamilyParameter familyParameter, double value) => Set(familyParameter, StorageType.Double, value);
+
+        public void Set(FamilyParameter familyParameter, int value) => Set(familyParameter, StorageType.Integer, value);
 
         /// <summary>The element parameter then takes the family parameter's value; both must store the same type.</summary>
         public void AssociateElementParameterToFamilyParameter(Parameter elementParameter, FamilyParameter familyParameter)

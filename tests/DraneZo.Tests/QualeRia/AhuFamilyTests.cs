@@ -7,6 +7,7 @@ using Autodesk.Revit.UI;
 using DraneZo.QualeRia.Model;
 using DraneZo.QualeRia.Model.Enums;
 using DraneZo.QualeRia.Service.DataService;
+using DraneZo.QualeRia.Utilities;
 using Xunit;
 
 namespace DraneZo.Tests.QualeRia
@@ -122,6 +123,22 @@ namespace DraneZo.Tests.QualeRia
             AssertBuilt(familyDoc);
             Assert.False(familyDoc.IsModifiable);
             Assert.NotNull(familyDoc.FamilyManager.get_Parameter("Heating Supply Pressure Drop"));
+        }
+
+        [Fact]
+        public void AnIntIsSetAsItIsOnAnIntegerFamilyParameterAndWidenedOnANumberOne()
+        {
+            string template = Path.Combine(_files.Folder, "counts.rft");
+            File.WriteAllText(template, "<Family><Parameter Name=\"Count\" Spec=\"autodesk.spec:spec.int64\" /><Parameter Name=\"Ratio\" Spec=\"autodesk.spec.aec:number\" /></Family>");
+            Document familyDoc = _application.NewFamilyDocument(template);
+
+            using (var transaction = new Transaction(familyDoc, "set"))
+            {
+                transaction.Start();
+                Assert.True(ParameterUtilsAc.SetParameterValue(familyDoc.FamilyManager, "Count", (object)3));
+                Assert.True(ParameterUtilsAc.SetParameterValue(familyDoc.FamilyManager, "Ratio", (object)3));
+                transaction.Commit();
+            }
         }
 
         /// <summary>A solid per section, a thin one per connection, and the connectors with their sizes and flows.</summary>
