@@ -60,7 +60,7 @@ namespace DraneZo.DataAnalytics.GoogleAnalytics
                 // Selection changes made while the drop-down is closed are not sent.
                 if (comboBox!.IsDropDownOpen)
                 {
-                    var parent = FormatParentName(comboBox.DataContext.ToString()!);
+                    var parent = FormatParentName(comboBox.DataContext?.ToString() ?? "");
                     var combox = FormatComboBoxName(comboBox);
                     var currentSelectedValue = GetComboBoxSelectedValue(comboBox);
                     var eventName = $"{parent}{AdditionalInfo}{OwnerInfo}{combox}{currentSelectedValue}";

@@ -8,6 +8,7 @@ using System.Windows.Media;
 using System.Windows;
 using System.Drawing;
 using System.Windows.Interop;
+using System.Runtime.InteropServices;
 using Command = Ac.Revit.Menu.Command;
 
 namespace DraneZo.QualeRia.Menu;
@@ -76,19 +77,30 @@ class CreateMenu
 
     /// <summary>
     /// Converts a GDI bitmap to the WPF ImageSource that PushButtonData.Image expects. A null
-    /// bitmap gives null.
+    /// bitmap gives null. The GDI handle made for the conversion is deleted afterwards.
     /// </summary>
     private static ImageSource BitmapToImageSource(Bitmap image)
     {
         if (image is null)
             return null;
 
-        return Imaging.CreateBitmapSourceFromHBitmap(
-            image.GetHbitmap(),
-            IntPtr.Zero,
-            Int32Rect.Empty,
-            BitmapSizeOptions.FromEmptyOptions());
+        IntPtr hBitmap = image.GetHbitmap();
+        try
+        {
+            return Imaging.CreateBitmapSourceFromHBitmap(
+                hBitmap,
+                IntPtr.Zero,
+                Int32Rect.Empty,
+                BitmapSizeOptions.FromEmptyOptions());
+        }
+        finally
+        {
+            DeleteObject(hBitmap);
+        }
     }
+
+    [DllImport("gdi32.dll")]
+    private static extern bool DeleteObject(IntPtr hObject);
 
 
     /// <summary>

@@ -59,7 +59,7 @@ namespace DraneZo.QualeRia.Service.DialogService
         }
         public DialogResult Show(string filter)
         {
-            var fileDialog = new OpenFileDialog();
+            using var fileDialog = new OpenFileDialog();
 
             fileDialog.Filter = filter;
             fileDialog.InitialDirectory = GetImporterDirectory();
