@@ -493,10 +493,12 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
                     // The normalized cross products of consecutive curve directions, each weighted
                     // by its turning angle, are summed, including the wrap from the last curve
                     // back to the first. The sum's sign along viewDirection gives the turning sense.
-                    directionFactor += curves[i].GetVectorOfCurve().CrossProduct(curves[i - 1].GetVectorOfCurve()).Normalize() * curves[i].GetVectorOfCurve().AngleTo(curves[i - 1].GetVectorOfCurve());
+                    XYZ current = curves[i].GetVectorOfCurve(), previous = curves[i - 1].GetVectorOfCurve();
+                    directionFactor += current.CrossProduct(previous).Normalize() * current.AngleTo(previous);
                 }
 
-                directionFactor += curves[0].GetVectorOfCurve().CrossProduct(curves[curves.Count - 1].GetVectorOfCurve()).Normalize() * curves[0].GetVectorOfCurve().AngleTo(curves[curves.Count - 1].GetVectorOfCurve());
+                XYZ first = curves[0].GetVectorOfCurve(), last = curves[curves.Count - 1].GetVectorOfCurve();
+                directionFactor += first.CrossProduct(last).Normalize() * first.AngleTo(last);
 
                 // A sum perpendicular to the view, such as a loop seen edge-on, gives no verdict.
                 // It reports (false, false) like an open loop, so Item1 alone tells whether Item2
