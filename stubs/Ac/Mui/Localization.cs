@@ -2,7 +2,7 @@
 // lookup of an assembly's localized strings, written from the project's calls.
 // Convention: an assembly ships its strings as the manifest resource whose name ends with
 // "<AssemblyName>.MuiResource.resources", that is a resx named <AssemblyName>.MuiResource.resx
-// (part 012: DraneZo.QualeRia.MuiResource.resx); other cultures sit beside it as
+// (the add-in: DraneZo.QualeRia.MuiResource.resx); other cultures sit beside it as
 // <AssemblyName>.MuiResource.<culture>.resx and are read through a ResourceManager in Language.
 using System.Collections.Concurrent;
 using System.Globalization;
