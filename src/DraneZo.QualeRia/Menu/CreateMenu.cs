@@ -2,7 +2,6 @@ using Autodesk.Revit.UI;
 using System;
 using Ac.Revit.Menu;
 using System.Reflection;
-using Zalnevex = DraneZo.QualeRia.Properties.Resources;
 using System.Windows.Media.Imaging;
 using System.Windows.Media;
 using System.Windows;
@@ -54,12 +53,12 @@ class CreateMenu
         // GetOpenImporterBitmap returns null for an unlisted importer, and BitmapToImageSource
         // then returns null, so the button has no image.
         openZalnevexCommandData.Image = BitmapToImageSource(GetOpenImporterBitmap());
-        insertAhuFromFileCommandData.Image = BitmapToImageSource(Zalnevex.Insert_16x16);
-        updateAhuCommandData.Image = BitmapToImageSource(Zalnevex.Update_16x16);
+        insertAhuFromFileCommandData.Image = BitmapToImageSource(Properties.Resources.Insert_16x16);
+        updateAhuCommandData.Image = BitmapToImageSource(Properties.Resources.Update_16x16);
 
         // Set images.
-        aboutCommand.LargeImage = Zalnevex.help_16x16;
-        ehelpWebCommand.LargeImage = Zalnevex.help_16x16;
+        aboutCommand.LargeImage = Properties.Resources.help_16x16;
+        ehelpWebCommand.LargeImage = Properties.Resources.help_16x16;
 
         mainButton.Items.Add(aboutCommand);
         mainButton.Items.Add(ehelpWebCommand);
@@ -125,9 +124,9 @@ class CreateMenu
 
     private static Bitmap GetOpenImporterBitmap() => Core.Core.Importer switch
     {
-        Core.ImporterType.Zalnevex => Zalnevex.Zalnevex_16x16,
-        Core.ImporterType.DrateniaVentilation => Zalnevex.DrateniaVentilation_16x16,
-        Core.ImporterType.DalveRex => Zalnevex.DalveRex_16x16,
+        Core.ImporterType.Zalnevex => Properties.Resources.Zalnevex_16x16,
+        Core.ImporterType.DrateniaVentilation => Properties.Resources.DrateniaVentilation_16x16,
+        Core.ImporterType.DalveRex => Properties.Resources.DalveRex_16x16,
         _ => null
     };
 

@@ -23,10 +23,10 @@ internal static class OpenZalnevexMain
     internal static Result OpenImporter(UIApplication uiApp)
     {
         IImporterApplicationService appService = new ImporterApplicationService(CreateMenu.GetImporterRootName());
-        IMessageDialogService msgRvtHelp = new MessageDialogService();
+        IMessageDialogService messageDialogService = new MessageDialogService();
         if (!appService.IsZalnevexInstalled)
         {
-            msgRvtHelp.Show(
+            messageDialogService.Show(
                 string.Format(Localization.GetString("messageImporterNotFound"), CreateMenu.GetImporterFullName()),
                 Localization.GetString("titleNotFound"));
 
