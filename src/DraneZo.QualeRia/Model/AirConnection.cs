@@ -101,36 +101,36 @@ namespace DraneZo.QualeRia.Model
             switch (SystemType)
             {
                 case AirConnectionType.con_exhaust:
-                    returnDic.Add("Exhaust Air Connection Diameter", Diameter);
-                    returnDic.Add("Exhaust Air Connection Width", Width);
-                    returnDic.Add("Exhaust Air Connection Height", Height);
-                    returnDic.Add("Actual Exhaust Air Flow", AirFlow.Value);
-                    returnDic.Add("Actual Exhaust Pressure Drop", PressureLoss.Value);
-                    returnDic.Add("Exhaust Outlet Sound Generation dB", SoundGenerationString);
+                    returnDic.Add(AhuFamilyParameterNames.ExhaustAirConnectionDiameter, Diameter);
+                    returnDic.Add(AhuFamilyParameterNames.ExhaustAirConnectionWidth, Width);
+                    returnDic.Add(AhuFamilyParameterNames.ExhaustAirConnectionHeight, Height);
+                    returnDic.Add(AhuFamilyParameterNames.ActualExhaustAirFlow, AirFlow.Value);
+                    returnDic.Add(AhuFamilyParameterNames.ActualExhaustPressureDrop, PressureLoss.Value);
+                    returnDic.Add(AhuFamilyParameterNames.ExhaustOutletSoundGenerationDB, SoundGenerationString);
                     break;
                 case AirConnectionType.con_extract:
-                    returnDic.Add("Return Air Connection Diameter", Diameter);
-                    returnDic.Add("Return Air Connection Width", Width);
-                    returnDic.Add("Return Air Connection Height", Height);
-                    returnDic.Add("Actual Return Air Flow", AirFlow.Value);
-                    returnDic.Add("Actual Return Pressure Drop", PressureLoss.Value);
-                    returnDic.Add("Return Outlet Sound Generation dB", SoundGenerationString);
+                    returnDic.Add(AhuFamilyParameterNames.ReturnAirConnectionDiameter, Diameter);
+                    returnDic.Add(AhuFamilyParameterNames.ReturnAirConnectionWidth, Width);
+                    returnDic.Add(AhuFamilyParameterNames.ReturnAirConnectionHeight, Height);
+                    returnDic.Add(AhuFamilyParameterNames.ActualReturnAirFlow, AirFlow.Value);
+                    returnDic.Add(AhuFamilyParameterNames.ActualReturnPressureDrop, PressureLoss.Value);
+                    returnDic.Add(AhuFamilyParameterNames.ReturnOutletSoundGenerationDB, SoundGenerationString);
                     break;
                 case AirConnectionType.con_outdoor:
-                    returnDic.Add("Outdoor Air Connection Diameter", Diameter);
-                    returnDic.Add("Outdoor Air Connection Width", Width);
-                    returnDic.Add("Outdoor Air Connection Height", Height);
-                    returnDic.Add("Actual Outdoor Air Flow", AirFlow.Value);
-                    returnDic.Add("Actual Outdoor Pressure Drop", PressureLoss.Value);
-                    returnDic.Add("Outdoor Outlet Sound Generation dB", SoundGenerationString);
+                    returnDic.Add(AhuFamilyParameterNames.OutdoorAirConnectionDiameter, Diameter);
+                    returnDic.Add(AhuFamilyParameterNames.OutdoorAirConnectionWidth, Width);
+                    returnDic.Add(AhuFamilyParameterNames.OutdoorAirConnectionHeight, Height);
+                    returnDic.Add(AhuFamilyParameterNames.ActualOutdoorAirFlow, AirFlow.Value);
+                    returnDic.Add(AhuFamilyParameterNames.ActualOutdoorPressureDrop, PressureLoss.Value);
+                    returnDic.Add(AhuFamilyParameterNames.OutdoorOutletSoundGenerationDB, SoundGenerationString);
                     break;
                 case AirConnectionType.con_supply:
-                    returnDic.Add("Supply Air Connection Diameter", Diameter);
-                    returnDic.Add("Supply Air Connection Width", Width);
-                    returnDic.Add("Supply Air Connection Height", Height);
-                    returnDic.Add("Actual Supply Air Flow", AirFlow.Value);
-                    returnDic.Add("Actual Supply Pressure Drop", PressureLoss.Value);
-                    returnDic.Add("Supply Outlet Sound Generation dB", SoundGenerationString);
+                    returnDic.Add(AhuFamilyParameterNames.SupplyAirConnectionDiameter, Diameter);
+                    returnDic.Add(AhuFamilyParameterNames.SupplyAirConnectionWidth, Width);
+                    returnDic.Add(AhuFamilyParameterNames.SupplyAirConnectionHeight, Height);
+                    returnDic.Add(AhuFamilyParameterNames.ActualSupplyAirFlow, AirFlow.Value);
+                    returnDic.Add(AhuFamilyParameterNames.ActualSupplyPressureDrop, PressureLoss.Value);
+                    returnDic.Add(AhuFamilyParameterNames.SupplyOutletSoundGenerationDB, SoundGenerationString);
                     break;
             }
 

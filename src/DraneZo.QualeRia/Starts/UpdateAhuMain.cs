@@ -6,6 +6,7 @@ using DraneZo.QualeRia.Menu;
 using DraneZo.QualeRia.Service.ApplicationService;
 using DraneZo.QualeRia.Service.DataService;
 using DraneZo.QualeRia.Service.DialogService;
+using DraneZo.QualeRia.Service.MapperService;
 using DraneZo.QualeRia.Utilities;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -57,7 +58,7 @@ internal class UpdateAhuMain
         // Failed with no message.
         if (doc.GetElement(reference.ElementId) is FamilyInstance ahuInstance)
         {
-            var filePathParam = ahuInstance.GetParameter_InstanceOrType("ZalneVex File Path");
+            var filePathParam = ahuInstance.GetParameter_InstanceOrType(AhuFamilyParameterNames.ZalnevexFilePath);
             if (filePathParam != null)
             {
                 Progress.Show(Localization.GetString("titleWaiting"), true);

@@ -9,7 +9,7 @@ namespace DraneZo.QualeRia.Service.MapperService;
 public static class AhuFamilyParameterNames
 {
     /// <summary>
-    /// This name is spelled "ZalneVex" with a capital M.
+    /// This name is spelled "ZalneVex" with a capital V.
     /// </summary>
     public const string ZalnevexFilePath = "ZalneVex File Path";
     public const string ProductType = "Product Type";

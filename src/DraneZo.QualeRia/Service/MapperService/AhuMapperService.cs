@@ -265,45 +265,45 @@ namespace DraneZo.QualeRia.Service.MapperService
 
         public void MapAhuInfoToFamily(FamilyManager familyManager, AirHandlingUnit ahu)
         {
-            ParameterUtilsAc.SetParameterValue(familyManager, "Product Type", ahu.ProductType);
-            ParameterUtilsAc.SetParameterValue(familyManager, "Product Name", ahu.ProductName);
-            ParameterUtilsAc.SetParameterValue(familyManager, "ZalneVex File Path", ahu.ZalnevexFilePath);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.ProductType, ahu.ProductType);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.ProductName, ahu.ProductName);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.ZalnevexFilePath, ahu.ZalnevexFilePath);
 
            
-            ParameterUtilsAc.SetParameterValue(familyManager, "AHU Width", ahu.Width);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.Width, ahu.Width);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "AHU Height", ahu.Height);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.Height, ahu.Height);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "AHU Length", ahu.Length);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.Length, ahu.Length);
            
-            ParameterUtilsAc.SetParameterValue(familyManager, "AHU Supply Air Flow", ahu.SupplyAirFlow.Value);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.SupplyAirFlow, ahu.SupplyAirFlow.Value);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "AHU Exhaust Air Flow", ahu.ExhaustAirFlow.Value);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.ExhaustAirFlow, ahu.ExhaustAirFlow.Value);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "AHU Supply Static Pressure", ahu.SupplyPressure.Value);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.SupplyStaticPressure, ahu.SupplyPressure.Value);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "AHU Exhaust Static Pressure", ahu.ExhaustPressure.Value);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.ExhaustStaticPressure, ahu.ExhaustPressure.Value);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "Total Power", ahu.SumPower.Value);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.SumPower, ahu.SumPower.Value);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "Total Current", ahu.SumCurrent.Value);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.SumCurrent, ahu.SumCurrent.Value);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "AHU Sound Generation dB", ahu.SoundGenerationString);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.SoundGenerationDB, ahu.SoundGenerationString);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "Cost", ahu.Price);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.Price, ahu.Price);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "Offer Number", ahu.OfferNumber.Value);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.OfferNumber, ahu.OfferNumber.Value);
 
             // Booleans are stored as the numbers 1.0 and 0.0.
-            ParameterUtilsAc.SetParameterValue(familyManager, "Ecodesign 2016", (double)Convert.ToInt32(ahu.EcoDesign2016));
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.Ecodesign2016, (double)Convert.ToInt32(ahu.EcoDesign2016));
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "Ecodesign 2018", (double)Convert.ToInt32(ahu.EcoDesign2018));
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.Ecodesign2018, (double)Convert.ToInt32(ahu.EcoDesign2018));
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "AHU Specific Fan Power", ahu.Sfp.Value);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.AHUSpecificFanPower, ahu.Sfp.Value);
 
-            ParameterUtilsAc.SetParameterValue(familyManager, "Product Weight", ahu.Weight);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.Weight, ahu.Weight);
             
-            ParameterUtilsAc.SetParameterValue(familyManager, "Energy Class", ahu.EnergyClass.Value);
+            ParameterUtilsAc.SetParameterValue(familyManager, AhuFamilyParameterNames.EnergyClass, ahu.EnergyClass.Value);
         }
 
         public void MapAirConnectionInfoToFamily(FamilyManager familyManager, AirConnection airConnection)

@@ -37,7 +37,7 @@ internal class AhuParameterCreationService : IAhuParameterCreationService
     {
         DefinitionFile file = app.OpenSharedParameterFile();
 
-        var path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "\\ZalnevexV5\\MyProjects22\\ZalnevexSharedParameters.txt";
+        var path = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "\\ZalnevexV5\\MyProjects22\\" + SharedParamsFile;
         if (file == null || file.Filename != path)
         {
             file = CreateSharedParamsFile(app, path);
