@@ -37,8 +37,8 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
                         break;
                     }
                     // The next search point is whichever end of the matched curve is not the
-                    // current point, compared within 0.0001.
-                    if (CurveUtils.GetEndPoint(connectedC, 0).IsTwoPointsEqualByDoubleComparison(startPoint, 0.0001))
+                    // current point, compared within CurveUtils.Tolerance.
+                    if (CurveUtils.GetEndPoint(connectedC, 0).IsTwoPointsEqualByDoubleComparison(startPoint, CurveUtils.Tolerance))
                         startPoint = CurveUtils.GetEndPoint(connectedC, 1);
                     else
                         startPoint = CurveUtils.GetEndPoint(connectedC, 0);
@@ -48,15 +48,15 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
             return profileSectionConnectedCurves;
         }
         public static List<Curve> MakeCurvesGoClockwiseByLowestLeftPoint(Document doc,
-            List<Curve> curves, XYZ leftToRight, XYZ bottomToTop, double curvesTolerance = 0.0001, bool loopIsNotClosed = false)
+            List<Curve> curves, XYZ leftToRight, XYZ bottomToTop, double curvesTolerance = CurveUtils.Tolerance, bool loopIsNotClosed = false)
         {
             List<Curve> orderedCurves = new();
             XYZ leftLP;
             try
             {
-                List<XYZ> PointsInsideCurves = curves.GetAllPoints().SortPointsByMultipleDirections(bottomToTop, leftToRight);
+                List<XYZ> pointsByDirection = curves.GetAllPoints().SortPointsByMultipleDirections(bottomToTop, leftToRight);
 
-                leftLP = PointsInsideCurves.FirstOrDefault();
+                leftLP = pointsByDirection.FirstOrDefault();
                 // The cross product of the left-to-right and bottom-to-top axes gives the
                 // reference normal that arcs are tested against for clockwise direction.
                 XYZ clockwiseVector = leftToRight.GetCrossProduct(bottomToTop);
@@ -68,7 +68,7 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
                     // curve touches, which is a free end of the chain.
                     if (loopIsNotClosed && connectedCurves.Count > 1)
                     {
-                        foreach (XYZ pointOfCurves in PointsInsideCurves)
+                        foreach (XYZ pointOfCurves in pointsByDirection)
                         {
                             List<Curve> curvesWithEndPoint = curves.GetCurvesWithEndPoint(pointOfCurves, curvesTolerance);
                             if (curvesWithEndPoint.Count == 1)
@@ -92,16 +92,16 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
                     else firstCurve = connectedCurves[0];
 
                     Curve curveToAdd = null;
-                    Arc curve = firstCurve as Arc;
-                    if (curve != null)
+                    Arc arc = firstCurve as Arc;
+                    if (arc != null)
                     {
                         // Arcs are reversed when not clockwise about the reference normal. Lines
                         // are instead pointed away from the start point.
-                        if (!(firstCurve as Arc).IsArcClocwise(clockwiseVector, doc))
+                        if (!arc.IsArcClocwise(clockwiseVector, doc))
                         {
                             curveToAdd = firstCurve.CreateReversed();
                         }
-                        else curveToAdd = curve;
+                        else curveToAdd = arc;
                     }
                     else
                     {
@@ -162,7 +162,7 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
             // parallel, all curves are kept, so First() throws only on an empty input.
             List<Curve> foundedCurves = curves.FindAll(x => !x.AreParallel(primaryDir, 0.01));
             if (foundedCurves.IsNullOrEmptyIList())
-                foundedCurves = curves.Select(x => x).ToList();
+                foundedCurves = curves.ToList();
             CurveByMultipleDirectionComparerByNearestEndPoint comparer = new CurveByMultipleDirectionComparerByNearestEndPoint(primaryDir, secondaryDir, doc);
             foundedCurves.Sort(comparer);
             //Return First Curve Is Leftest Lowest Point
@@ -197,12 +197,12 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
             catch { }
             return null;
         }
-        public static List<Curve> FindCurvesBetween(List<Curve> sideCurves, List<Curve> curves, double curvesTolerance = 0.0001)
+        public static List<Curve> FindCurvesBetween(List<Curve> sideCurves, List<Curve> curves, double curvesTolerance = CurveUtils.Tolerance)
         {
             List<Curve> curvesBetween = new List<Curve>();
             try
             {
-                List<Curve> remainedCurves = curves.Select(x => x).ToList();
+                List<Curve> remainedCurves = curves.ToList();
 
 
                 XYZ primaryDir = sideCurves[0].GetVectorOfCurve();
@@ -391,7 +391,7 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
             return loops;
         }
         public static List<Curve> MakeCurvesGoClockwiseByLowestLeftPointIncludingGap(Document doc,
-            List<Curve> curves, XYZ leftToRight, XYZ bottomToTop, double curvesTolerance = 0.0001, bool loopIsNotClosed = false)
+            List<Curve> curves, XYZ leftToRight, XYZ bottomToTop, double curvesTolerance = CurveUtils.Tolerance, bool loopIsNotClosed = false)
         {
             List<Curve> orderedCurves = new();
             try
@@ -428,14 +428,14 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
                     else firstCurve = connectedCurves[0];
 
                     Curve curveToAdd = null;
-                    Arc curve = firstCurve as Arc;
-                    if (curve != null)
+                    Arc arc = firstCurve as Arc;
+                    if (arc != null)
                     {
-                        if (!(firstCurve as Arc).IsArcClocwise(clockwiseVector, doc))
+                        if (!arc.IsArcClocwise(clockwiseVector, doc))
                         {
                             curveToAdd = firstCurve.CreateReversed();
                         }
-                        else curveToAdd = curve;
+                        else curveToAdd = arc;
                     }
                     else
                     {
@@ -450,11 +450,11 @@ namespace DraneZo.GeometryAnalyzer.Analyzers
                     {
                         // Each pass searches only curves not yet ordered, so the loop ends once
                         // every curve has been placed or no candidate remains.
-                        Curve foundedCurves = curves.FindAll(c => !orderedCurves.Any(x => c.IsCurvesEqualAnyDirection(x, 0.0001))).GetCurvesWithEndPoint(nextPoint,
+                        Curve foundedCurve = curves.FindAll(c => !orderedCurves.Any(x => c.IsCurvesEqualAnyDirection(x, CurveUtils.Tolerance))).GetCurvesWithEndPoint(nextPoint,
                             curvesTolerance)?.FirstOrDefault();
-                        if (foundedCurves != null)
+                        if (foundedCurve != null)
                         {
-                            Curve newCurveToAdd = foundedCurves.StartCurvePromPoint(nextPoint, curvesTolerance);
+                            Curve newCurveToAdd = foundedCurve.StartCurvePromPoint(nextPoint, curvesTolerance);
                             nextPoint = newCurveToAdd.GetEndPoint(1);
                             orderedCurves.Add(newCurveToAdd);
                             i = -1;
