@@ -78,15 +78,15 @@ namespace DraneZo.DataAnalytics.GoogleAnalytics
         string GetSourceParent(object element, int parentLevel = 0)
         {
             var parent = $"{element?.GetType()}";
-            if (element is FrameworkElement)
+            if (element is FrameworkElement frameworkElement)
             {
-                if ((element as FrameworkElement)!.Parent != null)
+                if (frameworkElement.Parent != null)
                 {
-                    parent += $"{GetSourceParent((element as FrameworkElement)!.Parent, parentLevel + 1)}";
+                    parent += $"{GetSourceParent(frameworkElement.Parent, parentLevel + 1)}";
                 }
-                else if ((element as FrameworkElement)!.DataContext != null)
+                else if (frameworkElement.DataContext != null)
                 {
-                    parent = (element as FrameworkElement)!.DataContext.ToString()!;
+                    parent = frameworkElement.DataContext.ToString()!;
                 }
             }
             return parent;
@@ -96,7 +96,7 @@ namespace DraneZo.DataAnalytics.GoogleAnalytics
         {
             // String Content wins over Name. Content "Save" gives "SaveBtn", and Name "okButton"
             // gives "okBtn".
-            var btn = button!.Content is string ? (button.Content as string)! + "Btn" : button.Name;
+            var btn = button!.Content is string content ? content + "Btn" : button.Name;
             btn = btn.Replace(" ", "");
             btn = btn.Replace("Button", "Btn");
             btn = btn.Replace("button", "Btn");
@@ -109,7 +109,7 @@ namespace DraneZo.DataAnalytics.GoogleAnalytics
 
         string FormatToggleButtonName(System.Windows.Controls.Primitives.ToggleButton toggleButton)
         {
-            var toggleBtn = toggleButton.Content is string ? (toggleButton.Content as string)! : toggleButton.Name;
+            var toggleBtn = toggleButton.Content is string content ? content : toggleButton.Name;
             toggleBtn = toggleBtn.Replace(" ", "");
             if (toggleButton is CheckBox)
             {
@@ -147,17 +147,17 @@ namespace DraneZo.DataAnalytics.GoogleAnalytics
             var value = "";
             var selection = comboBox.SelectedValue;
             // DisplayModel is checked first, so it wins if a selection matches more than one type.
-            if (selection is DisplayModel)
+            if (selection is DisplayModel displayModel)
             {
-                return (selection as DisplayModel)!.Name;
+                return displayModel.Name;
             }
-            else if (selection is IConfiguration)
+            else if (selection is IConfiguration configuration)
             {
-                return (selection as IConfiguration)!.ConfigurationName!;
+                return configuration.ConfigurationName!;
             }
-            else if (selection is string)
+            else if (selection is string text)
             {
-                return (selection as string)!;
+                return text;
             }
             else
             {

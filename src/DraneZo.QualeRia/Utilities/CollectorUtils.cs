@@ -14,8 +14,7 @@ namespace DraneZo.QualeRia.Utilities
             {
                 if (oDocument != null)
                 {
-                    Element element = oDocument.GetElement(elementId);
-                    return element;
+                    return oDocument.GetElement(elementId);
                 }
             }
             catch

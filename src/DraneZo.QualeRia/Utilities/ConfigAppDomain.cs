@@ -13,7 +13,7 @@ namespace DraneZo.QualeRia.Utilities
         {
             try
             {
-                return GetValue("DraneZo.Domain.LibraryPath", "").ToString();
+                return GetValue("DraneZo.Domain.LibraryPath", "");
             }
             catch { }
             return "";

@@ -44,8 +44,7 @@ namespace DraneZo.QualeRia.Utilities
             {
                 if (geometryInstance != null)
                 {
-                    GeometryElement gen = geometryInstance.GetInstanceGeometry();
-                    return gen;
+                    return geometryInstance.GetInstanceGeometry();
                 }
             }
             catch

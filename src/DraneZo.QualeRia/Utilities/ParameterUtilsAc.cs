@@ -77,12 +77,7 @@ namespace DraneZo.QualeRia.Utilities
             // returned.
             if (element != null)
             {
-                Parameter parameter = element.LookupParameter(parameterName);
-
-                if (parameter == null)
-                    return null;
-
-                return parameter;
+                return element.LookupParameter(parameterName);
             }
 
             return null;

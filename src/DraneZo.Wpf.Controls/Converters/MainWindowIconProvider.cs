@@ -46,7 +46,6 @@ namespace DraneZo.Wpf.Controls.Converters
             try
             {
                 BitmapImage icon = _default;
-                icon = _default;
                 // When bound to a Window, the icon is also assigned to that window as a side
                 // effect, in addition to being returned.
                 if (value is Window w)
