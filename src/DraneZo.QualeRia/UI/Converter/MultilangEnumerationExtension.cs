@@ -61,8 +61,8 @@ namespace DraneZo.QualeRia.UI.Converter
             // undefined number or a combination of flags.
             if (enumValue != null)
             {
-                var enumFields = enumValue.GetType();
-                var field = enumFields.GetField(enumValue.ToString());
+                var enumType = enumValue.GetType();
+                var field = enumType.GetField(enumValue.ToString());
 
                 if (field != null)
                 {
