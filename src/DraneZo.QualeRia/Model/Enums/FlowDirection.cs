@@ -6,6 +6,6 @@ namespace DraneZo.QualeRia.Model.Enums;
 public enum FlowDirection
 {
     Supply, // Tiekimas
-    Return, // Nuotěka 
+    Return, // Nuotėka 
     Drain   // Drenažas
 }
