@@ -236,11 +236,15 @@ namespace DraneZo.QualeRia.Utilities
             else if (value is int)
             {
                 FamilyParameter parameter = GetParameter(familyManager, parameterName);
-                if (parameter != null && parameter.StorageType == StorageType.Integer)
+                if (parameter == null)
+                {
+                    return false;
+                }
+                if (parameter.StorageType == StorageType.Integer)
                 {
                     return ParameterUtilsAc.Set(familyManager, parameter, (int)value);
                 }
-                return ParameterUtilsAc.SetParameterValue(familyManager, parameterName, (double)((int)value));
+                return ParameterUtilsAc.Set(familyManager, parameter, (double)((int)value));
             }
             else if (value is string)
             {
